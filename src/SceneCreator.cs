@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class SceneCreator : SMonoBehaviour<SceneCreator>
+{
+	public GameObject nowScene;
+}
